@@ -9,7 +9,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls; 
 using System.Data.SqlClient; 
 using System.Drawing; 
-using AdminTS; 
 public partial class e__quarimex_ele_xmod : System.Web.UI.Page 
 { 
  SqlConnection G_ConectaBD = new SqlConnection(ConfigurationManager.AppSettings["G_DatosBD"]); // Se realiza la conexion 

@@ -1,0 +1,71 @@
+    using System.Web;
+    using System.Web.Security;
+    using System.Web.UI;
+    using System.Web.UI.WebControls;
+    using System.Web.UI.WebControls.WebParts;
+    using System.Web.UI.HtmlControls;
+    using System.Web.Profile;
+    
+    
+    public partial class e__quarimex_ele_upload {
+        
+        /// <summary>
+        ///img_base 控件。
+        ///</summary>
+        /// <remarks>
+        ///自动生成的字段。
+        ///要women更改，请将该声明从编辑器移动到
+        ///.. 文件中。
+        ///</remarks>
+        protected global::System.Web.UI.HtmlControls.HtmlImage img_base;
+        
+        /// <summary>
+        ///fup_logo 控件。
+        ///</summary>
+        /// <remarks>
+        ///自动生成的字段。
+        ///要women更改，请将该声明从编辑器移动到
+        ///.. 文件中。
+        ///</remarks>
+        protected global::System.Web.UI.WebControls.FileUpload fup_logo;
+        
+        /// <summary>
+        ///lnkfunl 控件。
+        ///</summary>
+        /// <remarks>
+        ///自动生成的字段。
+        ///要women更改，请将该声明从编辑器移动到
+        ///.. 文件中。
+        ///</remarks>
+        protected global::System.Web.UI.WebControls.LinkButton lnkfunl;
+        
+        /// <summary>
+        ///txtgraf 控件。
+        ///</summary>
+        /// <remarks>
+        ///自动生成的字段。
+        ///要women更改，请将该声明从编辑器移动到
+        ///.. 文件中。
+        ///</remarks>
+        protected global::System.Web.UI.WebControls.TextBox txtgraf;
+        
+        /// <summary>
+        ///lnkbotg 控件。
+        ///</summary>
+        /// <remarks>
+        ///自动生成的字段。
+        ///要women更改，请将该声明从编辑器移动到
+        ///.. 文件中。
+        ///</remarks>
+        protected global::System.Web.UI.WebControls.LinkButton lnkbotg;
+        
+        /// <summary>
+        ///form1 控件。
+        ///</summary>
+        /// <remarks>
+        ///自动生成的字段。
+        ///要women更改，请将该声明从编辑器移动到
+        ///.. 文件中。
+        ///</remarks>
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
