@@ -75,6 +75,7 @@ public class CatalogoTests
         Assert.Contains("function fn_nivcatcont()\n{\n return 2; \n}", n.Html);
         Assert.Contains(" ARR_CATNAM[2] = 'txtfamilia'; \n return ARR_CATNAM[1]+'[]'+ARR_CATNAM[2]; \n", n.Html);
         Assert.Contains(" ARR_CATVAL[1] = document.form1.txtlinea.value; \n", n.Html);
+        Assert.Contains("<form name=\"form1\"", n.Html);
         Assert.Contains("<script type=\"text/javascript\" src=\"quarimex_ele_cat.js\">", n.Html);
         Assert.Contains("function fn_graf(ncat, ctl)", n.Get("quarimex_ele_cat.js"));
     }

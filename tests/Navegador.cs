@@ -48,7 +48,7 @@ public sealed class Navegador
     /// <summary>The postback argument of the link whose text is given, for TreeView and Menu.</summary>
     public string Argumento(string control, string texto)
     {
-        var m = Regex.Match(Html, "__doPostBack\\(&#39;" + control + "&#39;,&#39;([^&]+)&#39;\\)\">(?:&nbsp; &nbsp; )?" + Regex.Escape(texto) + "<");
+        var m = Regex.Match(Html, "__doPostBack\\(&#39;" + control + "&#39;,&#39;([^&]+)&#39;\\)\"[^>]*>(?:&nbsp; &nbsp; )?" + Regex.Escape(texto) + "<");
         Assert.True(m.Success, control + ": no link " + texto);
         return m.Groups[1].Value;
     }

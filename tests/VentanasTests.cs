@@ -18,6 +18,7 @@ public class VentanasTests
         Assert.Contains("<img id=\"imgcat\" src=\"../$gf/img_bas.gif\" />", n.Html);
         Assert.Contains(" window.opener.form1[\"txtfigura\"].value=e_val;\n", n.Html);
         Assert.Contains("ondblclick=\"fn_cata(document.form1.liscata.value);\"", n.Html);
+        Assert.Contains("<form name=\"form1\"", n.Html);
 
         n.Imagen("imbadel", ("txtrxp", "10"));
         Assert.Equal(Figuras(11, 14), Claves(n));
