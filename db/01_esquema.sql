@@ -80,6 +80,9 @@ CREATE TABLE control (
     PRIMARY KEY (ntra, ngpo, orden),
     UNIQUE (ntra, NOMB)
 );
+-- The fields that hold a value: every control type but label (6), image (7) and video (12), in
+-- the order of the form, which is the order of the value list that Agregar and Modificar build
+CREATE VIEW control_dato AS SELECT * FROM control WHERE HTML NOT IN (6, 7, 12);
 -- Records of every transaction: one row per record, one value per control
 CREATE TABLE registro (id INT AUTO_INCREMENT PRIMARY KEY, ntra INT NOT NULL, nusr INT NULL, INDEX (ntra));
 CREATE TABLE registro_valor (

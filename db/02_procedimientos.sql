@@ -101,12 +101,10 @@ BEGIN
     SELECT atributos FROM transaccion WHERE ntra = p_ntra;
 END//
 
--- The fields that hold a value (every type but label, image and video), in the order of the form:
--- the order of the list that Agregar and Modificar build
+-- The fields that hold a value, in the order of the list that Agregar and Modificar build
 CREATE PROCEDURE `dt_e$_e$zscreen015`(IN p_ntra INT, IN p_clave VARCHAR(100))
 BEGIN
-    SELECT orden, NOMB, HTML, TATR FROM control
-     WHERE ntra = p_ntra AND HTML NOT IN (6, 7, 12) ORDER BY ngpo, orden;
+    SELECT orden, NOMB, HTML, TATR FROM control_dato WHERE ntra = p_ntra ORDER BY ngpo, orden;
 END//
 
 CREATE PROCEDURE `dt_e$_e$zscreen016`(IN p_ntra INT, IN p_clave VARCHAR(100))
@@ -121,7 +119,7 @@ BEGIN
     SELECT orden,
            CONCAT(' document.getElementById(''', NOMB, ''').', IF(HTML IN (8, 9), 'checked', 'value'), ' = '),
            CONCAT(IF(HTML IN (8, 9), 'false', JSON_QUOTE(HVAL)), ';')
-      FROM control WHERE ntra = p_ntra AND HTML NOT IN (6, 7, 12) ORDER BY ngpo, orden;
+      FROM control_dato WHERE ntra = p_ntra ORDER BY ngpo, orden;
 END//
 
 -- fn_inicio of a stored record: each field gets the record's value
@@ -131,7 +129,7 @@ BEGIN
            CONCAT(' document.getElementById(''', c.NOMB, ''').', IF(c.HTML IN (8, 9), 'checked', 'value'), ' = '),
            CONCAT(IF(c.HTML IN (8, 9), IF(v.valor = 'True', 'true', 'false'), JSON_QUOTE(COALESCE(v.valor, ''))), ';')
       FROM registro r
-      JOIN control c ON c.ntra = r.ntra AND c.HTML NOT IN (6, 7, 12)
+      JOIN control_dato c ON c.ntra = r.ntra
       LEFT JOIN registro_valor v ON v.id = r.id AND v.NOMB = c.NOMB
      WHERE r.id = p_id AND r.ntra = p_ntra
      ORDER BY c.ngpo, c.orden;
@@ -175,7 +173,7 @@ BEGIN
     SELECT p_id, c.NOMB,
            REPLACE(TRIM(BOTH '¯' FROM TRIM(SUBSTRING_INDEX(SUBSTRING_INDEX(p_xreg, ',', c.n), ',', -1))), '¶', ',')
       FROM (SELECT NOMB, ROW_NUMBER() OVER (ORDER BY ngpo, orden) AS n
-              FROM control WHERE ntra = p_ntra AND HTML NOT IN (6, 7, 12)) c;
+              FROM control_dato WHERE ntra = p_ntra) c;
 END//
 
 CREATE PROCEDURE `dt_e$_e$i`(IN p_nusr VARCHAR(20), IN p_ntra INT, IN p_xreg TEXT, IN p_clave VARCHAR(100))

@@ -88,7 +88,7 @@ SELECT r.id, c.NOMB,
                    WHEN 'radnac' THEN 'True'
                    WHEN 'radimp' THEN 'False'
                    ELSE c.HVAL END
-  FROM registro r JOIN control c ON c.ntra = 1 AND c.HTML NOT IN (6, 7, 12) WHERE r.ntra = 1;
+  FROM registro r JOIN control_dato c ON c.ntra = 1 WHERE r.ntra = 1;
 INSERT INTO registro_valor VALUES
     (13, 'txtclave', 'PR1'), (13, 'txtrazon', 'Ferreteria del Centro, S.A.'),
     (14, 'txtclave', 'PR2'), (14, 'txtrazon', 'Pinturas del Norte');
