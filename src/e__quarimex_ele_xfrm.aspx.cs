@@ -840,6 +840,7 @@ public class e__quarimex_ele_xfrm : System.Web.UI.Page
         LX_pag = Convert.ToDecimal(string.Format("{0}", ViewState["V_pag"]));
         LX_pag = LX_pag + 1;
         if (LX_pag > Math.Ceiling(LX_nren / LX_rxp)) { LX_pag = Math.Ceiling(LX_nren / LX_rxp); }
+        if (LX_pag < 1) { LX_pag = 1; }
         ViewState["V_pag"] = LX_pag;
         W3_Listando();
     }

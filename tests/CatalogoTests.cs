@@ -131,6 +131,20 @@ public class CatalogoTests
         n.Post(("__EVENTTARGET", "lnktope"), ("txtrxp", "0"));
         Assert.StartsWith("Pagina 1 de 1", Pagina(n));
         Assert.Single(Ids(n));
+
+        n = Abrir("Proveedores");   // a transaction whose records are all deleted
+        n.Imagen("imblist");
+        foreach (string id in Ids(n))
+        {
+            n.Get("quarimex_ele_xmod.aspx?t_id=" + id);
+            n.Evento("lnkelim");
+            n.Get("quarimex_ele_xelim.aspx");
+        }
+        n.Get("quarimex_ele_xfrm.aspx");
+        n.Imagen("imblist");
+        Assert.Empty(Ids(n));
+        n.Evento("lnkadel");
+        Assert.Equal("Pagina 1 de 1", Pagina(n));
     }
 
     [Fact]
