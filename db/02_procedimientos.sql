@@ -225,16 +225,17 @@ END//
 CREATE PROCEDURE `dt_e$$_$cat_grf`(IN p_ncat INT, IN p_busca VARCHAR(100), IN p_pag INT, IN p_rxp INT,
                                    IN p_xcont INT, IN p_xnam VARCHAR(400), IN p_xval VARCHAR(400), IN p_clave VARCHAR(100))
 BEGIN
-    DECLARE v_desde INT DEFAULT (p_pag - 1) * p_rxp;
+    DECLARE v_rxp INT DEFAULT GREATEST(p_rxp, 1);   -- rows per page below 1 count as 1, as in the form's list
+    DECLARE v_desde INT DEFAULT (p_pag - 1) * v_rxp;
     SELECT clave, texto FROM catalogo_elemento
      WHERE `ele_pasa_elemento`(p_ncat, p_busca, p_xcont, p_xval, ncat, clave, texto, niv1, niv2)
-     ORDER BY clave LIMIT p_rxp OFFSET v_desde;
+     ORDER BY clave LIMIT v_rxp OFFSET v_desde;
 END//
 
 CREATE PROCEDURE `dt_e$$_$cat_sel_max`(IN p_ncat INT, IN p_busca VARCHAR(100), IN p_rxp INT,
                                        IN p_xcont INT, IN p_xnam VARCHAR(400), IN p_xval VARCHAR(400), IN p_clave VARCHAR(100))
 BEGIN
-    SELECT GREATEST(1, CEIL(COUNT(*) / p_rxp)) FROM catalogo_elemento
+    SELECT GREATEST(1, CEIL(COUNT(*) / GREATEST(p_rxp, 1))) FROM catalogo_elemento
      WHERE `ele_pasa_elemento`(p_ncat, p_busca, p_xcont, p_xval, ncat, clave, texto, niv1, niv2);
 END//
 

@@ -43,10 +43,9 @@ public partial class e__quarimex_ele_apltree : System.Web.UI.Page
         SqlCommand exec = new SqlCommand(instruccionSQL, G_ConectaBD);
         G_ConectaBD.Open();
 
-        SqlDataReader readerC = exec.ExecuteReader();
-
         try
         {
+            SqlDataReader readerC = exec.ExecuteReader();
             while (readerC.Read())
             {
                 G_Columnas = String.Format("{0}ç", readerC[0]);

@@ -18,7 +18,8 @@ public partial class e__quarimex_ele_grf : System.Web.UI.Page
     String[] G_Col = new String[10];
 
     string X_npag = "";                                 // Paginas
-    string X_maxp = "";
+    string X_maxp = "1";
+    string G_error = "";                                // Error de lectura, sobre la etiqueta de paginas
     int N_npag;
 
     string L_ncat = "";                                 // Nombre del Catalogo
@@ -173,7 +174,7 @@ public partial class e__quarimex_ele_grf : System.Web.UI.Page
 
     /// <summary>
     /// The page count is fetched before the bound check. For example, page 5 of 5 becomes 6, then
-    /// is clamped back to 5. If X_maxp is empty because no rows came back, the conversion throws.
+    /// is clamped back to 5.
     /// </summary>
     protected void imbadel_Click(object sender, ImageClickEventArgs e)
     {
@@ -231,29 +232,25 @@ public partial class e__quarimex_ele_grf : System.Web.UI.Page
         SqlCommand exec = new SqlCommand(instruccionSQL, G_ConectaBD);
         X2_Parametros(exec, valores);
         G_ConectaBD.Open();
-        SqlDataReader readerC = exec.ExecuteReader();
 
         try
         {
+            SqlDataReader readerC = exec.ExecuteReader();
             while (readerC.Read())
             {
                 ListItem item = new ListItem();
 
-                // The two columns are joined with 'ç' and split again, so a key or text that
-                // itself contains 'ç' is cut short. Column 0 is the value and column 1 the text
-                // shown.
-                G_Columnas = String.Format("{0}ç{1}", readerC[0], readerC[1]);
-                G_Col = G_Columnas.Split('ç');
-                item.Value = G_Col[0];
-                item.Text = G_Col[1];
+                // Column 0 is the value and column 1 the text shown.
+                item.Value = String.Format("{0}", readerC[0]);
+                item.Text = String.Format("{0}", readerC[1]);
                 liscata.Items.Add(item);
             }
         }
         catch (SqlException sqlE)
         {
-            // Only SqlException thrown while reading is caught, not errors from Open or
-            // ExecuteReader. The list may be left partly filled.
-            lbltem.Text = "Error: en el reconocedor";
+            // A SqlException of the query or of reading is caught, not one of Open. The list may
+            // be left partly filled; Page_PreRender shows the error over the paging label.
+            G_error = "Error: en el reconocedor";
         }
         finally
         {
@@ -266,14 +263,14 @@ public partial class e__quarimex_ele_grf : System.Web.UI.Page
         SqlCommand exec = new SqlCommand(instruccionSQL, G_ConectaBD);
         X2_Parametros(exec, valores);
         G_ConectaBD.Open();
-        SqlDataReader readerC = exec.ExecuteReader();
 
         try
         {
+            SqlDataReader readerC = exec.ExecuteReader();
             while (readerC.Read())
             {
-                // Keeps only the first column of the last row. X_maxp stays empty when there are
-                // no rows.
+                // Keeps only the first column of the last row. X_maxp stays 1 when there are no
+                // rows or the query fails.
                 G_Columnas = String.Format("{0}ç", readerC[0]);
                 G_Col = G_Columnas.Split('ç');
                 X_maxp = G_Col[0];
@@ -281,7 +278,7 @@ public partial class e__quarimex_ele_grf : System.Web.UI.Page
         }
         catch (SqlException sqlE)
         {
-            lbltem.Text = "Error: en la lectura";
+            G_error = "Error: en la lectura";
         }
         finally
         {
@@ -294,10 +291,10 @@ public partial class e__quarimex_ele_grf : System.Web.UI.Page
         SqlCommand exec = new SqlCommand(instruccionSQL, G_ConectaBD);
         X2_Parametros(exec, valores);
         G_ConectaBD.Open();
-        SqlDataReader readerC = exec.ExecuteReader();
 
         try
         {
+            SqlDataReader readerC = exec.ExecuteReader();
             while (readerC.Read())
             {
                 G_Columnas = String.Format("{0}ç", readerC[0]);
@@ -307,12 +304,17 @@ public partial class e__quarimex_ele_grf : System.Web.UI.Page
         }
         catch (SqlException sqlE)
         {
-            lbltem.Text = "Error: en la lectura";
+            G_error = "Error: en la lectura";
         }
         finally
         {
             G_ConectaBD.Close();
         }
+    }
+
+    protected void Page_PreRender(object sender, EventArgs e)
+    {
+        if (G_error.Length > 0) { lbltem.Text = G_error; }
     }
 
     protected void liscata_SelectedIndexChanged(object sender, EventArgs e)

@@ -54,9 +54,9 @@ public partial class quarimex_ele_inifrm : System.Web.UI.Page
     {
         SqlCommand myCommand = new SqlCommand(instruccionSQL, G_ConectaBD);
         G_ConectaBD.Open();
-        SqlDataReader r_registros = myCommand.ExecuteReader();
         try
         {
+            SqlDataReader r_registros = myCommand.ExecuteReader();
             while (r_registros.Read())
             {
                 G_Columnas = string.Format("{0}ç{1}", r_registros[0], r_registros[1]);
@@ -72,16 +72,16 @@ public partial class quarimex_ele_inifrm : System.Web.UI.Page
         }
     }
     /// <summary>
-    /// Keeps the first column of the last row read. If no rows come back, G_Titulo keeps the value
-    /// from the previous call.
+    /// Keeps the first column of the last row read. If no rows come back, G_Titulo is empty.
     /// </summary>
     protected void A1_LeeNombre(string instruccionSQL)
     {
+        G_Titulo = "";
         SqlCommand myCommand = new SqlCommand(instruccionSQL, G_ConectaBD);
         G_ConectaBD.Open();
-        SqlDataReader r_registros = myCommand.ExecuteReader();
         try
         {
+            SqlDataReader r_registros = myCommand.ExecuteReader();
             while (r_registros.Read())
             {
                 G_Columnas = string.Format("{0}ç", r_registros[0]);
@@ -131,9 +131,9 @@ public partial class quarimex_ele_inifrm : System.Web.UI.Page
     {
       SqlCommand myCommand = new SqlCommand(instruccionSQL, G_ConectaBD);
       G_ConectaBD.Open();
-      SqlDataReader r_registros = myCommand.ExecuteReader();
       try
       {
+      SqlDataReader r_registros = myCommand.ExecuteReader();
       while (r_registros.Read())
       {
         G_Columnas = string.Format("{0}", r_registros[0]);

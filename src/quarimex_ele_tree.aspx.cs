@@ -194,11 +194,11 @@ public partial class quarimex_ele_tree : System.Web.UI.Page
       string G_RecReco = "";
       SqlCommand myCommand1 = new SqlCommand(instruccionSQL, G_ConectaBD);
       G_ConectaBD.Open();
-      // ExecuteReader runs outside the try, so a SqlException raised here skips the label message
-      // and propagates, although finally still closes the connection.
-      SqlDataReader r_registros1 = myCommand1.ExecuteReader();
+      // A SqlException of the query or of reading shows the label message; finally closes the
+      // connection.
       try
       {
+          SqlDataReader r_registros1 = myCommand1.ExecuteReader();
           while (r_registros1.Read())
           {
               // Values are joined with 'ç' and split again, so a value that itself contains 'ç'
@@ -391,9 +391,9 @@ public partial class quarimex_ele_tree : System.Web.UI.Page
     {
       SqlCommand myCommand = new SqlCommand(instruccionSQL, G_ConectaBD);
       G_ConectaBD.Open();
-      SqlDataReader r_registros = myCommand.ExecuteReader();
       try
       {
+          SqlDataReader r_registros = myCommand.ExecuteReader();
           while (r_registros.Read())
           {
               G_Columnas = string.Format("{0}ç", r_registros[0]);
@@ -410,9 +410,9 @@ public partial class quarimex_ele_tree : System.Web.UI.Page
     {
       SqlCommand myCommand = new SqlCommand(instruccionSQL, G_ConectaBD);
       G_ConectaBD.Open();
-      SqlDataReader r_registros = myCommand.ExecuteReader();
       try
       {  
+      SqlDataReader r_registros = myCommand.ExecuteReader();
       while (r_registros.Read())
       {
         G_Columnas = string.Format("{0}ç{1}", r_registros[0], r_registros[1]);
@@ -431,9 +431,9 @@ public partial class quarimex_ele_tree : System.Web.UI.Page
     {
         SqlCommand myCommand = new SqlCommand(instruccionSQL, G_ConectaBD);
         G_ConectaBD.Open();
-        SqlDataReader r_registros = myCommand.ExecuteReader();
         try
         {
+            SqlDataReader r_registros = myCommand.ExecuteReader();
             while (r_registros.Read())
             {
                 // The procedure must return at least 18 columns; fewer throws

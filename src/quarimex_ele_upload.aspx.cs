@@ -1,6 +1,7 @@
 using System;
 using System.Data.Sql;
 using System.Data.SqlClient;
+using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.Security;
 using System.Web.UI;
@@ -50,12 +51,17 @@ public partial class e__quarimex_ele_upload : System.Web.UI.Page
 
      protected void lnkfunl_Click(object sender, EventArgs e)
     {
-        txtgraf.Text = fup_logo.FileName; 
+        // Only an image is kept, under its own name in Graficos; a name already there gets a number
+        // in front, so that no file is replaced.
+        string LX_graf = System.IO.Path.GetFileName(fup_logo.FileName.Replace('\\', '/'));
+        txtgraf.Text = LX_graf; 
         FileUpload fu = (FileUpload)FindControl("fup_logo");
-         if ((fu != null) && fu.HasFile)
+         if ((fu != null) && fu.HasFile && Regex.IsMatch(LX_graf, @"\.(gif|jpe?g|png|bmp)$", RegexOptions.IgnoreCase))
          {
-             fu.SaveAs(Server.MapPath("~") + "\\Graficos\\" + System.IO.Path.GetFileName(fu.PostedFile.FileName));
+             for (int n = 1; System.IO.File.Exists(Server.MapPath("~") + "\\Graficos\\" + txtgraf.Text); n++) { txtgraf.Text = n + "_" + LX_graf; }
+             fu.SaveAs(Server.MapPath("~") + "\\Graficos\\" + txtgraf.Text);
          }
+         else { txtgraf.Text = ""; }
          ViewState["SG_graf"] = "../Graficos/" + txtgraf.Text;
     }
 }

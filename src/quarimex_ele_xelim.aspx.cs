@@ -63,10 +63,9 @@ public partial class e__quarimex_ele_xelim : System.Web.UI.Page
             }
         }
         G_ConectaBD.Open();
-        SqlDataReader readerC = exec.ExecuteReader();
-
         try
         {
+            SqlDataReader readerC = exec.ExecuteReader();
             while (readerC.Read())
             {
                 G_String = String.Format("{0}", readerC[0]);
@@ -74,8 +73,8 @@ public partial class e__quarimex_ele_xelim : System.Web.UI.Page
         }
         finally
         {
-            // Closing the connection also ends the reader. The finally only covers reading, so a
-            // failure in Open or ExecuteReader skips it.
+            // Closing the connection also ends the reader. The finally covers the query and the
+            // reading, so only a failure in Open skips it.
             G_ConectaBD.Close();
         }
     }

@@ -44,9 +44,9 @@ public partial class e__quarimex_ele_xins : System.Web.UI.Page
     {
         SqlCommand Comando = new SqlCommand(instruccionSQL, G_ConectaBD);
         if (parametros != null) Comando.Parameters.AddRange(parametros);
-        G_ConectaBD.Open(); SqlDataReader G_Datos = Comando.ExecuteReader();
+        G_ConectaBD.Open();
         // Only column 0 of the last row is kept. With no rows, G_String stays null.
-        try { while (G_Datos.Read()) { G_String = string.Format("{0}", G_Datos[0]); } }
+        try { SqlDataReader G_Datos = Comando.ExecuteReader(); while (G_Datos.Read()) { G_String = string.Format("{0}", G_Datos[0]); } }
         finally { G_ConectaBD.Close(); }
     }
 }

@@ -47,10 +47,10 @@ public partial class e__quarimex_ele_xmodi : System.Web.UI.Page
     {
         SqlCommand Comando = new SqlCommand(instruccionSQL, G_ConectaBD);
         if (parametros != null) Comando.Parameters.AddRange(parametros);
-        G_ConectaBD.Open(); SqlDataReader G_Datos = Comando.ExecuteReader();
+        G_ConectaBD.Open();
         // Only the first column of the last row is kept. If no rows come back, G_String keeps its
         // previous value, which is null on a fresh request.
-        try { while (G_Datos.Read()) { G_String = string.Format("{0}", G_Datos[0]); } }
+        try { SqlDataReader G_Datos = Comando.ExecuteReader(); while (G_Datos.Read()) { G_String = string.Format("{0}", G_Datos[0]); } }
         finally { G_ConectaBD.Close(); }
     }
 }

@@ -107,5 +107,16 @@ public class VentanasTests
         Assert.Contains("<img src=\"../Graficos/" + nombre + "\" id=\"img_base\"", n.Html);
         Assert.Contains("value=\"" + nombre + "\" name=\"txtgraf\"", n.Html);
         Assert.Equal("GIF89a prueba de carga", n.Get("/Graficos/" + nombre));
+
+        // a file of a name already there is kept beside it; a file that is no image is not kept
+        n.Get("/src/quarimex_ele_upload.aspx?e_napl=txtimagen");
+        n.PostArchivo("fup_logo", nombre, System.Text.Encoding.ASCII.GetBytes("GIF89a otra"), ("__EVENTTARGET", "lnkfunl"), ("txtgraf", ""));
+        Assert.Contains("value=\"1_" + nombre + "\" name=\"txtgraf\"", n.Html);
+        string texto = Path.ChangeExtension(nombre, ".txt");
+        n.PostArchivo("fup_logo", texto, datos, ("__EVENTTARGET", "lnkfunl"), ("txtgraf", ""));
+        Assert.DoesNotContain(texto, n.Html);
+        Assert.False(File.Exists(Path.Combine(Path.GetDirectoryName(Environment.GetEnvironmentVariable("ELE_DB_SOCKET"))!, "..", "Graficos", texto)));
+        Assert.Equal("GIF89a otra", n.Get("/Graficos/1_" + nombre));
+        Assert.Equal("GIF89a prueba de carga", n.Get("/Graficos/" + nombre));
     }
 }
