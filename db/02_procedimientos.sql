@@ -122,12 +122,13 @@ BEGIN
       FROM control_dato WHERE ntra = p_ntra ORDER BY ngpo, orden;
 END//
 
--- fn_inicio of a stored record: each field gets the record's value
+-- fn_inicio of a stored record: each field gets the record's value ("<" as \u003c, so that no value
+-- ends the script)
 CREATE PROCEDURE `dt_e$_e$dat002`(IN p_id INT, IN p_ntra INT, IN p_clave VARCHAR(100))
 BEGIN
     SELECT c.orden,
            CONCAT(' document.getElementById(''', c.NOMB, ''').', IF(c.HTML IN (8, 9), 'checked', 'value'), ' = '),
-           CONCAT(IF(c.HTML IN (8, 9), IF(v.valor = 'True', 'true', 'false'), JSON_QUOTE(COALESCE(v.valor, ''))), ';')
+           CONCAT(IF(c.HTML IN (8, 9), IF(v.valor = 'True', 'true', 'false'), REPLACE(JSON_QUOTE(COALESCE(v.valor, '')), '<', '\\u003c')), ';')
       FROM registro r
       JOIN control_dato c ON c.ntra = r.ntra
       LEFT JOIN registro_valor v ON v.id = r.id AND v.NOMB = c.NOMB
@@ -147,7 +148,8 @@ BEGIN
 END//
 
 -- One page of records: c0 the id, c1 the row number linked to the record page, then one column per
--- listed field. The column list comes from the metadata; every value goes in as a parameter.
+-- listed field. The cells are HTML, so the stored values come out escaped. The column list comes
+-- from the metadata; every value goes in as a parameter.
 CREATE PROCEDURE `dt_e$_e$zscreen011`(IN p_ntra INT, IN p_pag INT, IN p_rxp INT, IN p_clave VARCHAR(100))
 BEGIN
     DECLARE v_columnas TEXT;
@@ -155,7 +157,8 @@ BEGIN
       INTO v_columnas FROM control WHERE ntra = p_ntra AND lista IS NOT NULL;
     SET @ele_sql = CONCAT('SELECT r.id, CONCAT(''<a href="quarimex_ele_xmod.aspx?t_id='', r.id, ''">'', ',
                           'ROW_NUMBER() OVER (ORDER BY r.id), ''</a>'')', COALESCE(v_columnas, ''),
-                          ' FROM registro r LEFT JOIN registro_valor v ON v.id = r.id WHERE r.ntra = ?',
+                          ' FROM registro r LEFT JOIN (SELECT id, NOMB, REPLACE(REPLACE(REPLACE(valor, ''&'', ''&amp;''),',
+                          ' ''<'', ''&lt;''), ''>'', ''&gt;'') AS valor FROM registro_valor) v ON v.id = r.id WHERE r.ntra = ?',
                           ' GROUP BY r.id ORDER BY r.id LIMIT ? OFFSET ?');
     SET @ele_ntra = p_ntra, @ele_rxp = p_rxp, @ele_desde = (p_pag - 1) * p_rxp;
     PREPARE st FROM @ele_sql;

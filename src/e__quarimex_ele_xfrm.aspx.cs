@@ -539,7 +539,7 @@ public class e__quarimex_ele_xfrm : System.Web.UI.Page
         }
         if (NCAT == 0)
         {
-            txtEntra.Attributes.Add("ondblclick", "document.getElementById('" + NOMB + "').value='" + HVAL + "';");
+            txtEntra.Attributes.Add("ondblclick", "document.getElementById('" + NOMB + "').value='" + HttpUtility.JavaScriptStringEncode(HVAL) + "';");
         }
         if (NCAT < 0)
         {
@@ -815,14 +815,14 @@ public class e__quarimex_ele_xfrm : System.Web.UI.Page
     protected void lnktope_Click(object sender, EventArgs e)
     {
         ViewState["V_pag"] = 1;
-        LX_rxp = Convert.ToDecimal(txtrxp.Text);
+        decimal.TryParse(txtrxp.Text, out LX_rxp);
         if (LX_rxp < 1) { LX_rxp = 1; }
         ViewState["V_rxp"] = LX_rxp;
         W3_Listando();
     }
     protected void lnkatra_Click(object sender, EventArgs e)
     {
-        LX_rxp = Convert.ToDecimal(txtrxp.Text);
+        decimal.TryParse(txtrxp.Text, out LX_rxp);
         if (LX_rxp < 1) { LX_rxp = 1; }
         ViewState["V_rxp"] = LX_rxp;
         LX_pag = Convert.ToDecimal(string.Format("{0}", ViewState["V_pag"]));
@@ -834,7 +834,7 @@ public class e__quarimex_ele_xfrm : System.Web.UI.Page
     protected void lnkadel_Click(object sender, EventArgs e)
     {
         LX_nren = Convert.ToDecimal(string.Format("{0}", ViewState["V_nren"]));
-        LX_rxp = Convert.ToDecimal(txtrxp.Text);
+        decimal.TryParse(txtrxp.Text, out LX_rxp);
         if (LX_rxp < 1) { LX_rxp = 1; }
         ViewState["V_rxp"] = LX_rxp;
         LX_pag = Convert.ToDecimal(string.Format("{0}", ViewState["V_pag"]));
@@ -847,7 +847,7 @@ public class e__quarimex_ele_xfrm : System.Web.UI.Page
     protected void lnkfond_Click(object sender, EventArgs e)
     {
         LX_nren = Convert.ToDecimal(string.Format("{0}", ViewState["V_nren"]));
-        LX_rxp = Convert.ToDecimal(txtrxp.Text);
+        decimal.TryParse(txtrxp.Text, out LX_rxp);
         if (LX_rxp < 1) { LX_rxp = 1; }
         ViewState["V_rxp"] = LX_rxp;
         LX_pag = Math.Ceiling(LX_nren / LX_rxp);
@@ -859,7 +859,8 @@ public class e__quarimex_ele_xfrm : System.Web.UI.Page
     {
         LX_pag = Convert.ToDecimal(string.Format("{0}", ViewState["V_pag"]));
         LX_nren = Convert.ToDecimal(string.Format("{0}", ViewState["V_nren"]));
-        LX_rxp = Convert.ToDecimal(string.Format("{0}", ViewState["V_rxp"]));
+        decimal.TryParse(string.Format("{0}", ViewState["V_rxp"]), out LX_rxp);
+        if (LX_rxp < 1) { LX_rxp = 1; }
         if (LX_nren < 1) { LX_nren = 1; }
         lblpag.Text = "Pagina " + LX_pag + " de " + Math.Ceiling(LX_nren / LX_rxp);
 
@@ -875,9 +876,9 @@ public class e__quarimex_ele_xfrm : System.Web.UI.Page
     {
         SqlCommand myselectcommand = new SqlCommand(instruccionSQL, G_ConectaBD);
         G_ConectaBD.Open();
-        SqlDataReader myreader = myselectcommand.ExecuteReader();
         try
         {
+            SqlDataReader myreader = myselectcommand.ExecuteReader();
             while (myreader.Read())
             {
                 G_Columnas = string.Format("{0}ç", myreader[0]);
@@ -933,9 +934,9 @@ public class e__quarimex_ele_xfrm : System.Web.UI.Page
     {
         SqlCommand myselectcommand = new SqlCommand(instruccionSQL, G_ConectaBD);
         G_ConectaBD.Open();
-        SqlDataReader myreader = myselectcommand.ExecuteReader();
         try
         {
+            SqlDataReader myreader = myselectcommand.ExecuteReader();
             while (myreader.Read())
             {
                 G_Columnas = string.Format("{0}ç{1}ç{2}", myreader[0], myreader[1], myreader[2]);
@@ -953,9 +954,9 @@ public class e__quarimex_ele_xfrm : System.Web.UI.Page
     {
         SqlCommand myselectcommand = new SqlCommand(instruccionSQL, G_ConectaBD);
         G_ConectaBD.Open();
-        SqlDataReader myreader = myselectcommand.ExecuteReader();
         try
         {
+            SqlDataReader myreader = myselectcommand.ExecuteReader();
             while (myreader.Read())
             {
                 G_Columnas = string.Format("{0}ç{1}ç{2}ç{3}", myreader[0], myreader[1], myreader[2], myreader[3]);
@@ -1017,7 +1018,7 @@ public class e__quarimex_ele_xfrm : System.Web.UI.Page
                     break;
             }
         }
-        else { LX_registro = "0"; }
+        else { LX_valor = "0"; }
         if (TATR.Equals("S"))
         {
             LX_registro = LX_registro + "¯" + LX_valor.Replace(",", "¶") + "¯,";
@@ -1039,9 +1040,9 @@ public class e__quarimex_ele_xfrm : System.Web.UI.Page
     {
         SqlCommand myselectcommand = new SqlCommand(instruccionSQL, G_ConectaBD);
         G_ConectaBD.Open();
-        SqlDataReader myreader = myselectcommand.ExecuteReader();
         try
         {
+            SqlDataReader myreader = myselectcommand.ExecuteReader();
             while (myreader.Read())
             {
                 G_Columnas = string.Format("{0}ç{1}", myreader[0], myreader[1]);
@@ -1059,9 +1060,9 @@ public class e__quarimex_ele_xfrm : System.Web.UI.Page
     {
         SqlCommand myselectcommand = new SqlCommand(instruccionSQL, G_ConectaBD);
         G_ConectaBD.Open();
-        SqlDataReader myreader = myselectcommand.ExecuteReader();
         try
         {
+            SqlDataReader myreader = myselectcommand.ExecuteReader();
             while (myreader.Read())
             {
                 G_Columnas = string.Format("{0}", myreader[0]);

@@ -514,7 +514,7 @@ public partial class e__quarimex_ele_xmod : System.Web.UI.Page
     }
    if(NCAT == 0) 
     { 
-     L_TextoSimple.Attributes.Add("ondblclick","document.form1." + NOMB + ".value='" + HVAL + "';");
+     L_TextoSimple.Attributes.Add("ondblclick","document.form1." + NOMB + ".value='" + HttpUtility.JavaScriptStringEncode(HVAL) + "';");
     
     }
     if(NCAT < 0) 
@@ -812,7 +812,7 @@ public partial class e__quarimex_ele_xmod : System.Web.UI.Page
  protected void lnktope_Click(object sender, EventArgs e)
   {
     this.ViewState["V_pag"] = 1;
-    LX_rxp = System.Convert.ToDecimal(txtrxp.Text);
+    decimal.TryParse(txtrxp.Text, out LX_rxp);
     if (LX_rxp < 1) { LX_rxp = 1; }
     this.ViewState["V_rxp"] = LX_rxp;
     this.W3_Listando();
@@ -820,7 +820,7 @@ public partial class e__quarimex_ele_xmod : System.Web.UI.Page
  //***************
  protected void lnkatra_Click(object sender, EventArgs e)
   {
-    LX_rxp = System.Convert.ToDecimal(txtrxp.Text);
+    decimal.TryParse(txtrxp.Text, out LX_rxp);
     if (LX_rxp < 1) { LX_rxp = 1; }
     this.ViewState["V_rxp"] = LX_rxp;
     LX_pag = System.Convert.ToDecimal("" + this.ViewState["V_pag"]);
@@ -833,7 +833,7 @@ public partial class e__quarimex_ele_xmod : System.Web.UI.Page
  protected void lnkadel_Click(object sender, EventArgs e)
   {
     LX_nren = System.Convert.ToDecimal("" + this.ViewState["V_nren"]);
-    LX_rxp = System.Convert.ToDecimal(txtrxp.Text);
+    decimal.TryParse(txtrxp.Text, out LX_rxp);
     if (LX_rxp < 1) { LX_rxp = 1; }
     this.ViewState["V_rxp"] = LX_rxp;
     LX_pag = System.Convert.ToDecimal("" + this.ViewState["V_pag"]);
@@ -847,7 +847,7 @@ public partial class e__quarimex_ele_xmod : System.Web.UI.Page
  protected void lnkfond_Click(object sender, EventArgs e)
   {
     LX_nren = System.Convert.ToDecimal("" + this.ViewState["V_nren"]);
-    LX_rxp = System.Convert.ToDecimal(txtrxp.Text);
+    decimal.TryParse(txtrxp.Text, out LX_rxp);
     if (LX_rxp < 1) { LX_rxp = 1; }
     this.ViewState["V_rxp"] = LX_rxp;
     LX_pag = System.Math.Ceiling(LX_nren / LX_rxp);
@@ -860,7 +860,8 @@ public partial class e__quarimex_ele_xmod : System.Web.UI.Page
   {
      LX_pag = System.Convert.ToDecimal("" + this.ViewState["V_pag"]);
      LX_nren = System.Convert.ToDecimal("" + this.ViewState["V_nren"]);
-     LX_rxp = System.Convert.ToDecimal("" + this.ViewState["V_rxp"]);
+     decimal.TryParse("" + this.ViewState["V_rxp"], out LX_rxp);
+     if (LX_rxp < 1) { LX_rxp = 1; }
      if (LX_nren < 1) {LX_nren = 1;}
      lblpag.Text = "Pagina " + LX_pag + " de " + System.Math.Ceiling(LX_nren / LX_rxp);
      // titulo
@@ -876,9 +877,9 @@ public partial class e__quarimex_ele_xmod : System.Web.UI.Page
    SqlCommand instruccion = new SqlCommand( instruccionSQL , G_ConectaBD);
    instruccion.Parameters.AddRange(e_parametros);
    G_ConectaBD.Open();
-   SqlDataReader registros = instruccion.ExecuteReader();
    try 
    {
+   SqlDataReader registros = instruccion.ExecuteReader();
    // lee el campo y valida 
    while (registros.Read()) 
     {
@@ -972,9 +973,9 @@ public partial class e__quarimex_ele_xmod : System.Web.UI.Page
    SqlCommand instruccion = new SqlCommand( instruccionSQL , G_ConectaBD);
    instruccion.Parameters.AddRange(e_parametros);
    G_ConectaBD.Open();
-   SqlDataReader registros = instruccion.ExecuteReader();
    try 
    {
+   SqlDataReader registros = instruccion.ExecuteReader();
    // lee el campo y valida 
     while (registros.Read()) 
      {
@@ -996,9 +997,9 @@ public partial class e__quarimex_ele_xmod : System.Web.UI.Page
    SqlCommand instruccion = new SqlCommand( instruccionSQL , G_ConectaBD);
    instruccion.Parameters.AddRange(e_parametros);
    G_ConectaBD.Open();
-   SqlDataReader registros = instruccion.ExecuteReader();
    try 
     {
+     SqlDataReader registros = instruccion.ExecuteReader();
      while (registros.Read()) 
       {
       G_Columnas = "" + registros[0]  + "ç" + registros[1]  + "ç" + registros[2]  + "ç" + registros[3] ;
@@ -1072,7 +1073,7 @@ public partial class e__quarimex_ele_xmod : System.Web.UI.Page
         break;
       } // end of SWITCH
      }
-     else { LX_registro = "0";}
+     else { buscarControl = "0";}
      if (TATR.Equals("S"))
       {
        LX_registro = LX_registro + "¯" + buscarControl.Replace(",","¶") + "¯,";  
@@ -1096,9 +1097,9 @@ public partial class e__quarimex_ele_xmod : System.Web.UI.Page
    SqlCommand instruccion = new SqlCommand( instruccionSQL , G_ConectaBD);
    instruccion.Parameters.AddRange(e_parametros);
    G_ConectaBD.Open();
-   SqlDataReader registros = instruccion.ExecuteReader();
    try 
    {
+   SqlDataReader registros = instruccion.ExecuteReader();
    while (registros.Read()) 
     {
      G_Columnas = "" + registros[0]  + "ç" + registros[1] ;
@@ -1120,9 +1121,9 @@ public partial class e__quarimex_ele_xmod : System.Web.UI.Page
    SqlCommand instruccion = new SqlCommand( instruccionSQL , G_ConectaBD);
    instruccion.Parameters.AddRange(e_parametros);
    G_ConectaBD.Open();
-   SqlDataReader registros = instruccion.ExecuteReader();
    try 
    {
+   SqlDataReader registros = instruccion.ExecuteReader();
    while (registros.Read()) 
     {
      G_Columnas =  "" + registros[0]  ;

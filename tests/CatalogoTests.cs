@@ -35,7 +35,16 @@ public class CatalogoTests
         return m.Groups[1].Value;
     }
 
+    /// <summary>Agregar, then the name with markup, as another program may store it (the pages refuse markup).</summary>
+    static string AgregarConMarcas(Navegador n)
+    {
+        string id = Agregar(n);
+        Navegador.Sql("UPDATE `quarimex$2013`.registro_valor SET valor = 'Tornillo <M8>, cabeza plana' WHERE NOMB = 'txtnombre' AND id = " + id);
+        return id;
+    }
+
     static string Pagina(Navegador n) => n.Texto("lblpag");
+    static string Fila(string id) => "t_id=" + id + "\">\\d+</a></td> \n<td>T01</td> \n<td>Tornillo &lt;M8&gt;, cabeza plana</td>";
     static string[] Ids(Navegador n) => Regex.Matches(n.Html, @"quarimex_ele_xmod\.aspx\?t_id=(\d+)").Select(m => m.Groups[1].Value).ToArray();
 
     [Fact]
@@ -99,6 +108,7 @@ public class CatalogoTests
     public void Lista_EncabezadoPaginasYRenglonesPorPagina()
     {
         var n = Abrir();
+        string id = AgregarConMarcas(n);
         n.Imagen("imblist");
         Assert.Contains("<td>Ren</td><td>\nClave</td>\n<td>\nNombre</td>\n<td>\nAlta</td>\n<td>\nCategoria</td>\n<td>\nActivo</td>\n<td>\nUnidad</td>\n</tr>", n.Html);
         Assert.Contains("<td><a href=\"quarimex_ele_xmod.aspx?t_id=1\">1</a></td> \n<td>P001</td> \n<td>Producto 1</td> \n<td>01/01/2013</td> \n<td>C01</td> \n<td>True</td> \n<td>PZA</td>", n.Html);
@@ -116,6 +126,7 @@ public class CatalogoTests
         n.Post(("__EVENTTARGET", "lnkfond"), ("txtrxp", "5"));
         Assert.Equal("Pagina 3 de 3", Pagina(n));
         Assert.Equal("11", Ids(n)[0]);
+        Assert.Matches(Fila(id), n.Html);   // a stored value is shown as text
     }
 
     [Fact]
@@ -131,6 +142,10 @@ public class CatalogoTests
         n.Post(("__EVENTTARGET", "lnktope"), ("txtrxp", "0"));
         Assert.StartsWith("Pagina 1 de 1", Pagina(n));
         Assert.Single(Ids(n));
+        n.Post(("__EVENTTARGET", "lnkadel"), ("txtrxp", ""));   // an empty box or text counts as below 1
+        Assert.Equal(new[] { "2" }, Ids(n));
+        n.Imagen("imblist", ("txtrxp", "x"));
+        Assert.Equal(new[] { "2" }, Ids(n));
 
         n = Abrir("Proveedores");   // a transaction whose records are all deleted
         n.Imagen("imblist");
@@ -181,11 +196,20 @@ public class CatalogoTests
     [Fact]
     public void Registro_ListaDeRegistrosEnLaPaginaDelRegistro()
     {
-        var n = Abrir(pagina: "/src/quarimex_ele_xmod.aspx?t_id=2");
+        var n = Abrir();
+        string id = AgregarConMarcas(n);
+        n.Get("quarimex_ele_xmod.aspx?t_id=" + id);
+        Assert.Contains(" document.getElementById('txtnombre').value = \"Tornillo \\u003cM8>, cabeza plana\"; \n", n.Html);
         n.Imagen("imblist");
         Assert.Equal("Pagina 1 de 2", Pagina(n));
         n.Evento("lnkfond");
         Assert.Equal("Pagina 2 de 2", Pagina(n));
+        Assert.Matches(Fila(id), n.Html);
+        n.Imagen("imblist", ("txtrxp", "0"));   // one row per page
+        Assert.StartsWith("Pagina 2 de 1", Pagina(n));
+        n.Get("quarimex_ele_xmod.aspx?t_id=" + id);   // the record goes again, so the other lists keep their pages
+        n.Evento("lnkelim");
+        n.Get("quarimex_ele_xelim.aspx");
     }
 
     [Theory]
