@@ -43,6 +43,14 @@ public class CatalogoTests
         return id;
     }
 
+    /// <summary>Eliminar on the record page, then the delete page that its script opens.</summary>
+    static void Eliminar(Navegador n, string id)
+    {
+        n.Get("quarimex_ele_xmod.aspx?t_id=" + id);
+        n.Evento("lnkelim");
+        n.Get("quarimex_ele_xelim.aspx");
+    }
+
     static string Pagina(Navegador n) => n.Texto("lblpag");
     static string Fila(string id) => "t_id=" + id + "\">\\d+</a></td> \n<td>T01</td> \n<td>Tornillo &lt;M8&gt;, cabeza plana</td>";
     static string[] Ids(Navegador n) => Regex.Matches(n.Html, @"quarimex_ele_xmod\.aspx\?t_id=(\d+)").Select(m => m.Groups[1].Value).ToArray();
@@ -149,12 +157,7 @@ public class CatalogoTests
 
         n = Abrir("Proveedores");   // a transaction whose records are all deleted
         n.Imagen("imblist");
-        foreach (string id in Ids(n))
-        {
-            n.Get("quarimex_ele_xmod.aspx?t_id=" + id);
-            n.Evento("lnkelim");
-            n.Get("quarimex_ele_xelim.aspx");
-        }
+        foreach (string id in Ids(n)) Eliminar(n, id);
         n.Get("quarimex_ele_xfrm.aspx");
         n.Imagen("imblist");
         Assert.Empty(Ids(n));
@@ -207,9 +210,7 @@ public class CatalogoTests
         Assert.Matches(Fila(id), n.Html);
         n.Imagen("imblist", ("txtrxp", "0"));   // one row per page
         Assert.StartsWith("Pagina 2 de 1", Pagina(n));
-        n.Get("quarimex_ele_xmod.aspx?t_id=" + id);   // the record goes again, so the other lists keep their pages
-        n.Evento("lnkelim");
-        n.Get("quarimex_ele_xelim.aspx");
+        Eliminar(n, id);   // the record goes again, so the other lists keep their pages
     }
 
     [Theory]
