@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="quarimex_ele_apltreee.aspx.cs" Inherits="e__quarimex_ele_apltree" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="quarimex_ele_apltree.aspx.cs" Inherits="e__quarimex_ele_apltree" %>
 <!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head runat="server">

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="e__quarimex_ele_xmod.cs" Inherits="e__quarimex_ele_xmod" EnableEventValidation="false" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="quarimex_ele_xmod.aspx.cs" Inherits="e__quarimex_ele_xmod" EnableEventValidation="false" %>
 <%-- Mono's RadioButton validates the posted value of its group even when none is checked, so a
      form whose radio buttons are all unchecked would fail every postback: no event validation here. --%>
 <!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
