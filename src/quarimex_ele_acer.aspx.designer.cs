@@ -14,8 +14,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.WebControls.ImageButton imbinicio;
         
@@ -24,8 +24,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.WebControls.Table Table1;
         
@@ -34,8 +34,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.WebControls.Table Table2;
         
@@ -44,8 +44,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.WebControls.Label lblsistem;
         
@@ -54,8 +54,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.HtmlControls.HtmlForm Form2;
 

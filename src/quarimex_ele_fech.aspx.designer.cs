@@ -14,8 +14,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.WebControls.Calendar Calfech;
         
@@ -24,8 +24,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.WebControls.Label Label1;
         
@@ -34,8 +34,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.HtmlControls.HtmlForm form1;
     }

@@ -14,8 +14,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.WebControls.TextBox txtbusc;
         
@@ -24,8 +24,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.WebControls.ImageButton imgbusc;
         
@@ -34,8 +34,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.WebControls.ListBox liscata;
         
@@ -44,8 +44,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.WebControls.Image imgcat;
         
@@ -54,8 +54,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.WebControls.Label lbltit;
         
@@ -64,8 +64,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.WebControls.ImageButton imbtope;
         
@@ -74,8 +74,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.WebControls.ImageButton imbatra;
         
@@ -84,8 +84,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.WebControls.ImageButton imbadel;
         
@@ -94,8 +94,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.WebControls.ImageButton imbfondo;
         
@@ -104,8 +104,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.WebControls.TextBox txtrxp;
         
@@ -114,8 +114,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.WebControls.Label lbltem;
         
@@ -124,8 +124,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.HtmlControls.HtmlForm form1;
     }

@@ -14,8 +14,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.WebControls.LinkButton lnkmenu;
         
@@ -24,8 +24,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.WebControls.LinkButton lnkregr;
         
@@ -34,8 +34,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.WebControls.LinkButton lnkmodi;
         
@@ -44,8 +44,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.WebControls.LinkButton lnkelim;
         
@@ -54,8 +54,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.WebControls.Label lbltran;
         
@@ -64,8 +64,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.WebControls.Label lbloper;
         
@@ -74,8 +74,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.WebControls.Label lblemp;
         
@@ -84,8 +84,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.WebControls.TextBox txtid;
         
@@ -94,8 +94,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.WebControls.DropDownList ddlcons;
         
@@ -104,8 +104,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.WebControls.ImageButton imbcapt;
         
@@ -114,8 +114,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.WebControls.ImageButton imblist;
         
@@ -124,8 +124,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.WebControls.MultiView mlvcapt;
         
@@ -134,8 +134,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.WebControls.View pag1;
         
@@ -144,8 +144,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.WebControls.PlaceHolder phodatos;
         
@@ -154,8 +154,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.WebControls.PlaceHolder phoent;
         
@@ -164,8 +164,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.WebControls.View pag2;
         
@@ -174,8 +174,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.WebControls.LinkButton lnktope;
         
@@ -184,8 +184,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.WebControls.LinkButton lnkatra;
         
@@ -194,8 +194,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.WebControls.LinkButton lnkadel;
         
@@ -204,8 +204,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.WebControls.LinkButton lnkfond;
         
@@ -214,8 +214,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.WebControls.TextBox txtrxp;
         
@@ -224,8 +224,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.WebControls.Label lblpag;
         
@@ -234,8 +234,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.WebControls.PlaceHolder pholista;
         
@@ -244,8 +244,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.WebControls.PlaceHolder phocat;
         
@@ -254,8 +254,8 @@
         ///</summary>
         /// <remarks>
         ///自动生成的字段。
-        ///要women更改，请将该声明从编辑器移动到
-        ///.. 文件中。
+        ///要更改，请将该声明从设计器文件移动到
+        ///代码隐藏文件中。
         ///</remarks>
         protected global::System.Web.UI.HtmlControls.HtmlForm form1;
     }
