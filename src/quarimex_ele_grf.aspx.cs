@@ -8,7 +8,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
 
-// Add this using "System.Web.UI" for scripting on the Clside
+// Add this using "System.Web.UI" for scripting on the client side
 public partial class e__quarimex_ele_grf : System.Web.UI.Page
 {
     SqlConnection G_ConectaBD = new SqlConnection(System.Configuration.ConfigurationManager.AppSettings["G_DatosBD"]);

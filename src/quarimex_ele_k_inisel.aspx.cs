@@ -6,7 +6,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
-// Add this using "System.Web.UI" for scripting on the Clside
+// Add this using "System.Web.UI" for scripting on the client side
 
 public partial class e__quarimex_ele_k_inisel : System.Web.UI.Page
 {
