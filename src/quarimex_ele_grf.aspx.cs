@@ -49,8 +49,7 @@ public partial class e__quarimex_ele_grf : System.Web.UI.Page
         //.................................................
 
         e_napl = String.Format("{0}", Request.QueryString["e_napl"]);
-        int l = e_napl.Length;
-        if (l.Equals(0))
+        if (e_napl.Length.Equals(0))
         {
             e_napl = "X";
         }
@@ -59,8 +58,7 @@ public partial class e__quarimex_ele_grf : System.Web.UI.Page
         // L_ncat = Nombre del Catálogo
         //.................................................
         L_ncat = String.Format("{0}", Request.QueryString["e_ncat"]);
-        int j = L_ncat.Length;
-        if (j.Equals(0))
+        if (L_ncat.Length.Equals(0))
         {
             L_ncat = "0";
         }
@@ -73,8 +71,7 @@ public partial class e__quarimex_ele_grf : System.Web.UI.Page
         //.................................................
 
         L_xcont = String.Format("{0}", Request.QueryString["e_xcont"]);
-        int k = L_xcont.Length;
-        if(k.Equals(0)){
+        if(L_xcont.Length.Equals(0)){
             L_xcont = "0";
         }
 
@@ -85,8 +82,7 @@ public partial class e__quarimex_ele_grf : System.Web.UI.Page
         //.................................................
 
         L_xnam = String.Format("{0}", Request.QueryString["e_xnam"]);
-        int m = L_xnam.Length;
-        if(m.Equals(0)){
+        if(L_xnam.Length.Equals(0)){
             L_xnam = "0";
         }
 
@@ -246,7 +242,7 @@ public partial class e__quarimex_ele_grf : System.Web.UI.Page
                 liscata.Items.Add(item);
             }
         }
-        catch (SqlException sqlE)
+        catch (SqlException)
         {
             // A SqlException of the query or of reading is caught, not one of Open. The list may
             // be left partly filled; Page_PreRender shows the error over the paging label.
@@ -276,7 +272,7 @@ public partial class e__quarimex_ele_grf : System.Web.UI.Page
                 X_maxp = G_Col[0];
             }
         }
-        catch (SqlException sqlE)
+        catch (SqlException)
         {
             G_error = "Error: en la lectura";
         }
@@ -302,7 +298,7 @@ public partial class e__quarimex_ele_grf : System.Web.UI.Page
                 G_nombre = G_Col[0];
             }
         }
-        catch (SqlException sqlE)
+        catch (SqlException)
         {
             G_error = "Error: en la lectura";
         }
