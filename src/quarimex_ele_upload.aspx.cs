@@ -55,11 +55,10 @@ public partial class e__quarimex_ele_upload : System.Web.UI.Page
         // in front, so that no file is replaced.
         string LX_graf = System.IO.Path.GetFileName(fup_logo.FileName.Replace('\\', '/'));
         txtgraf.Text = LX_graf; 
-        FileUpload fu = (FileUpload)FindControl("fup_logo");
-         if ((fu != null) && fu.HasFile && Regex.IsMatch(LX_graf, @"\.(gif|jpe?g|png|bmp)$", RegexOptions.IgnoreCase))
+         if (fup_logo.HasFile && Regex.IsMatch(LX_graf, @"\.(gif|jpe?g|png|bmp)$", RegexOptions.IgnoreCase))
          {
              for (int n = 1; System.IO.File.Exists(Server.MapPath("~") + "\\Graficos\\" + txtgraf.Text); n++) { txtgraf.Text = n + "_" + LX_graf; }
-             fu.SaveAs(Server.MapPath("~") + "\\Graficos\\" + txtgraf.Text);
+             fup_logo.SaveAs(Server.MapPath("~") + "\\Graficos\\" + txtgraf.Text);
          }
          else { txtgraf.Text = ""; }
          ViewState["SG_graf"] = "../Graficos/" + txtgraf.Text;

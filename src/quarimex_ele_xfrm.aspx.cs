@@ -782,11 +782,10 @@ public class e__quarimex_ele_xfrm : System.Web.UI.Page
     }
     protected void W1_GeneraEnc(string TABLA)
     {
-        string LX_grupo = TABLA;
         X2_EscHtml("<TABLE id='tab_enc' style='background-color:White;border-color:Black;border-width:1px;border-style:solid;font-family:Arial Narrow;font-size:Small;'> \n");
         X2_EscHtml("<TR align='center' style='background:url(../$im/B_barra_7z.gif);border-style:NotSet;font-size:Small;'>\n");
         X2_EscHtml("<td>Ren</td>");
-        foreach (DataRow dr in W_dataset.Tables[LX_grupo].Rows)
+        foreach (DataRow dr in W_dataset.Tables[TABLA].Rows)
         {
             G_Columnas = string.Format("{0}ç{1}ç{2}", dr[0], dr[1], dr[2]);
             G_Col = G_Columnas.Split('ç');
@@ -980,39 +979,39 @@ public class e__quarimex_ele_xfrm : System.Web.UI.Page
             {
                 case "1":
                     TextBox txtCampo1 = (TextBox)FindControl(NOMC);
-                    LX_valor = (txtCampo1.Text);
+                    LX_valor = txtCampo1.Text;
                     break;
                 case "2":
                     TextBox txtCampo2 = (TextBox)FindControl(NOMC);
-                    LX_valor = (txtCampo2.Text);
+                    LX_valor = txtCampo2.Text;
                     break;
                 case "3":
                     TextBox txtCampo3 = (TextBox)FindControl(NOMC);
-                    LX_valor = (txtCampo3.Text);
+                    LX_valor = txtCampo3.Text;
                     break;
                 case "4":
                     HiddenField txtCampo4 = (HiddenField)FindControl(NOMC);
-                    LX_valor = (txtCampo4.Value);
+                    LX_valor = txtCampo4.Value;
                     break;
                 case "5":
                     TextBox txtCampo5 = (TextBox)FindControl(NOMC);
-                    LX_valor = (txtCampo5.Text);
+                    LX_valor = txtCampo5.Text;
                     break;
                 case "8":
                     CheckBox chkCampo = (CheckBox)FindControl(NOMC);
-                    LX_valor = (chkCampo.Checked) + "";
+                    LX_valor = chkCampo.Checked + "";
                     break;
                 case "9":
                     RadioButton radCampo = (RadioButton)FindControl(NOMC);
-                    LX_valor = (radCampo.Checked) + "";
+                    LX_valor = radCampo.Checked + "";
                     break;
                 case "10":
                     DropDownList lstCampo1 = (DropDownList)FindControl(NOMC);
-                    LX_valor = (lstCampo1.Text);
+                    LX_valor = lstCampo1.Text;
                     break;
                 case "11":
                     ListBox lstCampo2 = (ListBox)FindControl(NOMC);
-                    LX_valor = (lstCampo2.Text);
+                    LX_valor = lstCampo2.Text;
                     break;
                 default: LX_valor = "0";
                     break;

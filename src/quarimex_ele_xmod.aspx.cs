@@ -106,7 +106,6 @@ public partial class e__quarimex_ele_xmod : System.Web.UI.Page
      this.W1_NivelesCat("quarimex$2013..dt_e$_e$nivelcatval @ncat," + G_Clave, new SqlParameter("@ncat", "" + Session["SG_ncat"]));
      // niveles de catalogo 
      C_reenv = " return ";
-     I = 0;
      for (I=1 ; I <= L_niv_nreg; I++){
          C_reenv = C_reenv +  "ARR_CATVAL[" + I + "]+'[]'+" ; 
      }
@@ -190,7 +189,7 @@ public partial class e__quarimex_ele_xmod : System.Web.UI.Page
   SqlDataAdapter L_adapter = new SqlDataAdapter(instruccion);
   try {
     G_ConectaBD.Open();
-    L_adapter.Fill(L_dataset, "" + e_nomtab ); // nombre de la tabla
+    L_adapter.Fill(L_dataset, e_nomtab ); // nombre de la tabla
     G_ConectaBD.Close();
   }
   catch (SqlException ErrorBD)
@@ -209,7 +208,7 @@ public partial class e__quarimex_ele_xmod : System.Web.UI.Page
   SqlDataAdapter L_adapter = new SqlDataAdapter(instruccion);
   try {
     G_ConectaBD.Open();
-    L_adapter.Fill(W_dataset,"" + e_nomtab ); // nombre de la tabla
+    L_adapter.Fill(W_dataset,e_nomtab ); // nombre de la tabla
     G_ConectaBD.Close();
   }
   catch (SqlException ErrorBD)
@@ -238,7 +237,7 @@ public partial class e__quarimex_ele_xmod : System.Web.UI.Page
  {
   G_Renglones = "" + C_ctl[0] + "ç" + C_ctl[1] + "ç" + C_ctl[2] + "ç" + C_ctl[3] ;
   G_Ren =G_Renglones.Split('ç');  
-  switch (""+G_Ren[1])
+  switch (G_Ren[1])
   {
     case "1":
      this.A211_ModeloUno(G_Ren[0],G_Ren[1],G_Ren[2],G_Ren[3]); 
@@ -268,8 +267,7 @@ public partial class e__quarimex_ele_xmod : System.Web.UI.Page
  protected void A211_ModeloUno(string L_GPO,string L_MODE,string L_brs,string L_STYL) // lineal
   { 
    string C_tabla = "T_GPO"  + L_GPO;
-   int L_brs1 = System.Convert.ToInt32(L_brs);
-   this.Z0_brs(L_brs1);
+   this.Z0_brs(System.Convert.ToInt32(L_brs));
    X1_EscHtml("<TABLE id=tabla_" + L_GPO + L_STYL + "> \n");
    X1_EscHtml("<TR> \n");
    foreach(DataRow C_tab in L_dataset.Tables[C_tabla].Rows)
@@ -286,8 +284,7 @@ public partial class e__quarimex_ele_xmod : System.Web.UI.Page
  protected void A212_ModeloDos(string L_GPO,string L_MODE,string L_brs,string L_STYL)
   { 
    string C_tabla = "T_GPO"  + L_GPO;
-   int L_brs1 = System.Convert.ToInt32(L_brs);
-   this.Z0_brs(L_brs1);
+   this.Z0_brs(System.Convert.ToInt32(L_brs));
    X1_EscHtml("<table id=tabla_" + L_GPO + L_STYL + "> \n");
    X1_EscHtml("<tr> \n");
    foreach(DataRow C_tab in L_dataset.Tables[C_tabla].Rows)
@@ -313,8 +310,7 @@ public partial class e__quarimex_ele_xmod : System.Web.UI.Page
  protected void A213_ModeloTres(string L_GPO,string L_MODE,string L_brs,string L_STYL)
   { 
    string C_tabla = "T_GPO"  + L_GPO;
-   int L_brs1 = System.Convert.ToInt32(L_brs);
-   this.Z0_brs(L_brs1);
+   this.Z0_brs(System.Convert.ToInt32(L_brs));
    X1_EscHtml("<table id=tabla_" + L_GPO + L_STYL + "> \n");
    foreach(DataRow C_tab in L_dataset.Tables[C_tabla].Rows)
     {
@@ -330,8 +326,7 @@ public partial class e__quarimex_ele_xmod : System.Web.UI.Page
  protected void A214_ModeloCuatro(string L_GPO,string L_MODE,string L_brs,string L_STYL)
   { 
    string C_tabla = "T_GPO"  + L_GPO;
-   int L_brs1 = System.Convert.ToInt32(L_brs);
-   this.Z0_brs(L_brs1);
+   this.Z0_brs(System.Convert.ToInt32(L_brs));
    X1_EscHtml("<TABLE id=tabla_" + L_GPO + L_STYL + "> \n");
    X1_EscHtml("<TR> \n");
    foreach(DataRow C_tab in L_dataset.Tables[C_tabla].Rows)
@@ -349,8 +344,7 @@ public partial class e__quarimex_ele_xmod : System.Web.UI.Page
  protected void A215_ModeloCinco(string L_GPO,string L_MODE,string L_brs,string L_STYL)
   { 
    string C_tabla = "T_GPO"  + L_GPO;
-   int L_brs1 = System.Convert.ToInt32(L_brs);
-   this.Z0_brs(L_brs1);
+   this.Z0_brs(System.Convert.ToInt32(L_brs));
    X1_EscHtml("<table id=tabla_" + L_GPO + L_STYL + "> \n");
    foreach(DataRow C_tab in L_dataset.Tables[C_tabla].Rows)
     {
@@ -367,8 +361,7 @@ public partial class e__quarimex_ele_xmod : System.Web.UI.Page
  protected void A216_ModeloSeis(string L_GPO,string L_MODE,string L_brs,string L_STYL)
   { 
    string C_tabla = "T_GPO"  + L_GPO;
-   int L_brs1 = System.Convert.ToInt32(L_brs);
-   this.Z0_brs(L_brs1);
+   this.Z0_brs(System.Convert.ToInt32(L_brs));
    X1_EscHtml("<TABLE id=tabla_" + L_GPO + "> \n");
    X1_EscHtml("<TR> \n");
    foreach(DataRow C_tab in L_dataset.Tables[C_tabla].Rows)
@@ -496,7 +489,7 @@ public partial class e__quarimex_ele_xmod : System.Web.UI.Page
    if(HBST != "") { L_TextoSimple.BorderStyle = F_BorderStyle.BorderStyle(HBST); }
    if(HTOL != "") { L_TextoSimple.ToolTip = HTOL;  }
    if(HTAM != "") { L_TextoSimple.Font.Size  = F_FontSize.FontSize(HTAM); }
-   if(HBOL != "0") { L_TextoSimple.Font.Bold  = (true);  }
+   if(HBOL != "0") { L_TextoSimple.Font.Bold  = true;  }
    if(NCAT > 0) 
     { 
      switch(GRAF)
@@ -559,7 +552,7 @@ public partial class e__quarimex_ele_xmod : System.Web.UI.Page
    if(HTOL != "") { L_TextoLec.ToolTip = HTOL;  }
    if(HTAM != "") { L_TextoLec.Font.Size  = F_FontSize.FontSize(HTAM); 
    }   
-   if(HBOL != "0") { L_TextoLec.Font.Bold  = (true);  }
+   if(HBOL != "0") { L_TextoLec.Font.Bold  = true;  }
    phodatos.Controls.Add(L_TextoLec);
   } // prp Z3_TextoLec
  //**************
@@ -588,7 +581,7 @@ public partial class e__quarimex_ele_xmod : System.Web.UI.Page
    if(HBST != "") { L_TextoArea.BorderStyle = F_BorderStyle.BorderStyle(HBST); }
    if(HTOL != "") { L_TextoArea.ToolTip = HTOL;  }
    if(HTAM != "") { L_TextoArea.Font.Size  = F_FontSize.FontSize(HTAM); }
-   if(HBOL != "0") { L_TextoArea.Font.Bold  = (true);  }
+   if(HBOL != "0") { L_TextoArea.Font.Bold  = true;  }
    phodatos.Controls.Add(L_TextoArea);
   }  // prp Z5_TextoArea
  //**************
@@ -604,7 +597,7 @@ public partial class e__quarimex_ele_xmod : System.Web.UI.Page
    if(HBST != "") { L_etiqueta.BorderStyle = F_BorderStyle.BorderStyle(HBST); }
    if(HTOL != "") { L_etiqueta.ToolTip = HTOL;  }
    if(HTAM != "") { L_etiqueta.Font.Size  = F_FontSize.FontSize(HTAM); }
-   if(HBOL != "0") { L_etiqueta.Font.Bold  = (true);  }
+   if(HBOL != "0") { L_etiqueta.Font.Bold  = true;  }
    L_etiqueta.Text = HVAL;
    phodatos.Controls.Add(L_etiqueta);
   } // prp Z6_Etiqueta
@@ -637,7 +630,7 @@ public partial class e__quarimex_ele_xmod : System.Web.UI.Page
    if(HBST != "") { L_Check.BorderStyle = F_BorderStyle.BorderStyle(HBST); }
    if(HTOL != "") { L_Check.ToolTip = HTOL;  }
    if(HTAM != "") { L_Check.Font.Size  = F_FontSize.FontSize(HTAM); }
-   if(HBOL != "0") { L_Check.Font.Bold  = (true);  }
+   if(HBOL != "0") { L_Check.Font.Bold  = true;  }
    phodatos.Controls.Add(L_Check);
   } // prp Z8_Check
  //*****************
@@ -655,7 +648,7 @@ public partial class e__quarimex_ele_xmod : System.Web.UI.Page
    if(HBST != "") { L_Radio.BorderStyle = F_BorderStyle.BorderStyle(HBST); }
    if(HTOL != "") { L_Radio.ToolTip = HTOL;  }
    if(HTAM != "") { L_Radio.Font.Size  = F_FontSize.FontSize(HTAM); }
-   if(HBOL != "0") { L_Radio.Font.Bold  = (true);  }
+   if(HBOL != "0") { L_Radio.Font.Bold  = true;  }
    phodatos.Controls.Add(L_Radio);
   } // prp Z9_Radio
  //*******************
@@ -672,7 +665,7 @@ public partial class e__quarimex_ele_xmod : System.Web.UI.Page
    if(HBST != "") { L_Lista.BorderStyle = F_BorderStyle.BorderStyle(HBST); }
    if(HTOL != "") { L_Lista.ToolTip = HTOL;  }
    if(HTAM != "") { L_Lista.Font.Size  = F_FontSize.FontSize(HTAM); }
-   if(HBOL != "0") { L_Lista.Font.Bold  = (true);  }
+   if(HBOL != "0") { L_Lista.Font.Bold  = true;  }
    int INDICEHL= 0;
    for (int I=0 ; I < HLIS.Length ; I++)
    {
@@ -710,7 +703,7 @@ public partial class e__quarimex_ele_xmod : System.Web.UI.Page
    if(HBST != "") { L_ListaAvi.BorderStyle = F_BorderStyle.BorderStyle(HBST); }
    if(HTOL != "") { L_ListaAvi.ToolTip = HTOL;  }
    if(HTAM != "") { L_ListaAvi.Font.Size  = F_FontSize.FontSize(HTAM); }
-   if(HBOL != "0") { L_ListaAvi.Font.Bold  = (true);  }
+   if(HBOL != "0") { L_ListaAvi.Font.Bold  = true;  }
    int INDICEHL= 0;
    for (int I=0 ; I < HLIS.Length ; I++)
    {
@@ -767,12 +760,10 @@ public partial class e__quarimex_ele_xmod : System.Web.UI.Page
  //******************
  protected void W1_GeneraEnc(string TABLA)
   {
-   string WS_vlr1;
-   WS_vlr1 = TABLA;
    X2_EscHtml("<TABLE id='tab_enc' style='background-color:White;border-color:Black;border-width:1px;border-style:solid;font-family:Arial Narrow;font-size:Small;'> \n");
    X2_EscHtml("<TR align='center' style='background:url(../$im/B_barra_7z.gif);border-style:NotSet;font-size:Small;'>\n");
    X2_EscHtml("<td>Ren</td>");
-   foreach(DataRow C_dato in W_dataset.Tables[WS_vlr1].Rows)
+   foreach(DataRow C_dato in W_dataset.Tables[TABLA].Rows)
     {
     G_Columnas = "" + C_dato[0]  + "ç" + C_dato[1]  + "ç" + C_dato[2] ;
     G_Col =G_Columnas.Split('ç');              
@@ -938,14 +929,10 @@ public partial class e__quarimex_ele_xmod : System.Web.UI.Page
    switch (L_tipsal)
    {
     case "0":
-     string VARMO;
-     VARMO = "if(confirm('Modificar Registro?')) parent.apli.location.href = 'quarimex_ele_xmodi.aspx';";
-     Page.ClientScript.RegisterStartupScript(this.GetType(),"MiScript",VARMO,true);  
+     Page.ClientScript.RegisterStartupScript(this.GetType(),"MiScript","if(confirm('Modificar Registro?')) parent.apli.location.href = 'quarimex_ele_xmodi.aspx';",true);  
    	 break;
 	default:
-     string VARMOD;
-     VARMOD = "if(confirm('Modificar Registro?')) location.href = 'quarimex_ele_xmodi.aspx';";
-     Page.ClientScript.RegisterStartupScript(this.GetType(),"MiScript2",VARMOD,true);  
+     Page.ClientScript.RegisterStartupScript(this.GetType(),"MiScript2","if(confirm('Modificar Registro?')) location.href = 'quarimex_ele_xmodi.aspx';",true);  
    	 break;
    }
  }// fin
@@ -956,14 +943,10 @@ public partial class e__quarimex_ele_xmod : System.Web.UI.Page
    switch (L_tipsal)
    {
     case "0":
-     string VAREL;
-     VAREL = "if(confirm('Eliminar Registro?')) parent.apli.location.href = 'quarimex_ele_xelim.aspx';";
-     Page.ClientScript.RegisterStartupScript(this.GetType(),"MiScript",VAREL,true);  
+     Page.ClientScript.RegisterStartupScript(this.GetType(),"MiScript","if(confirm('Eliminar Registro?')) parent.apli.location.href = 'quarimex_ele_xelim.aspx';",true);  
    	 break;
 	default:
-     string VARELI;
-     VARELI = "if(confirm('Eliminar Registro?')) location.href = 'quarimex_ele_xelim.aspx';";
-     Page.ClientScript.RegisterStartupScript(this.GetType(),"MiScript2",VARELI,true);  
+     Page.ClientScript.RegisterStartupScript(this.GetType(),"MiScript2","if(confirm('Eliminar Registro?')) location.href = 'quarimex_ele_xelim.aspx';",true);  
    	 break;
    }
  }// fin
@@ -981,7 +964,7 @@ public partial class e__quarimex_ele_xmod : System.Web.UI.Page
      {
       G_Columnas = "" + registros[0]  + "ç" + registros[1]  + "ç" + registros[2];
       G_Col =G_Columnas.Split('ç');              
-      X3_EscHtml("" + G_Col[1] + G_Col[2] + " \n") ;
+      X3_EscHtml(G_Col[1] + G_Col[2] + " \n") ;
      }
    } 
    catch (SqlException ErrorSQL)
@@ -1080,7 +1063,7 @@ public partial class e__quarimex_ele_xmod : System.Web.UI.Page
       }
      else
       {
-      LX_registro = LX_registro + "" + buscarControl.Replace(",","¶") + ","; 
+      LX_registro = LX_registro + buscarControl.Replace(",","¶") + ","; 
       } 
   }// prp B1_LeeTags
  //********************
@@ -1104,7 +1087,7 @@ public partial class e__quarimex_ele_xmod : System.Web.UI.Page
     {
      G_Columnas = "" + registros[0]  + "ç" + registros[1] ;
      G_Col =G_Columnas.Split('ç');
-     this.X4_EscHtml("" +  G_Col[1] + " \n" );
+     this.X4_EscHtml(G_Col[1] + " \n" );
     }
    } 
    catch (SqlException ErrorSQL)
