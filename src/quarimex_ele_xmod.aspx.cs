@@ -1000,70 +1000,70 @@ public partial class e__quarimex_ele_xmod : System.Web.UI.Page
  //*****************
  protected void B1_LeeTags(string NOMC,string HTML,string TATR)
   {
-   string buscarControl= "";
-   Control myControl = this.FindControl(NOMC);
-   if (myControl != null) 
+   string LX_valor= "";
+   Control ctlCampo = this.FindControl(NOMC);
+   if (ctlCampo != null) 
     {
      switch(HTML)
       {
        case "1":
-        TextBox CG1;
-        CG1 = (TextBox)this.FindControl(NOMC);
-        buscarControl = CG1.Text;
+        TextBox txtCampo1;
+        txtCampo1 = (TextBox)this.FindControl(NOMC);
+        LX_valor = txtCampo1.Text;
         break;
       case "2":
-        TextBox CG7;
-        CG7 = (TextBox)this.FindControl(NOMC);
-        buscarControl = CG7.Text;
+        TextBox txtCampo2;
+        txtCampo2 = (TextBox)this.FindControl(NOMC);
+        LX_valor = txtCampo2.Text;
         break;
       case "3":
-        TextBox CG2;
-        CG2 = (TextBox)this.FindControl(NOMC);
-        buscarControl = CG2.Text;
+        TextBox txtCampo3;
+        txtCampo3 = (TextBox)this.FindControl(NOMC);
+        LX_valor = txtCampo3.Text;
         break;
       case "4":
-        HiddenField CG8;
-        CG8 = (HiddenField)this.FindControl(NOMC);
-        buscarControl = CG8.Value;
+        HiddenField txtCampo4;
+        txtCampo4 = (HiddenField)this.FindControl(NOMC);
+        LX_valor = txtCampo4.Value;
         break;
       case "5":
-        TextBox CG3;
-        CG3 = (TextBox)this.FindControl(NOMC);
-        buscarControl = CG3.Text;
+        TextBox txtCampo5;
+        txtCampo5 = (TextBox)this.FindControl(NOMC);
+        LX_valor = txtCampo5.Text;
         break;
       case "8":
-        CheckBox CG6;
-        CG6 = (CheckBox)this.FindControl(NOMC);
-        buscarControl = ""+CG6.Checked;
+        CheckBox chkCampo;
+        chkCampo = (CheckBox)this.FindControl(NOMC);
+        LX_valor = ""+chkCampo.Checked;
         break;
       case "9":
-        RadioButton CG4;
-        CG4 = (RadioButton)this.FindControl(NOMC);
-        buscarControl = "" + CG4.Checked;
+        RadioButton radCampo;
+        radCampo = (RadioButton)this.FindControl(NOMC);
+        LX_valor = "" + radCampo.Checked;
         break;
       case "10":
-        DropDownList CG5;
-        CG5 = (DropDownList)this.FindControl(NOMC);
-        buscarControl = CG5.Text;
+        DropDownList lstCampo1;
+        lstCampo1 = (DropDownList)this.FindControl(NOMC);
+        LX_valor = lstCampo1.Text;
         break;
       case "11":
-        ListBox CG9;
-        CG9 = (ListBox)this.FindControl(NOMC);
-        buscarControl = CG9.Text;
+        ListBox lstCampo2;
+        lstCampo2 = (ListBox)this.FindControl(NOMC);
+        LX_valor = lstCampo2.Text;
         break;
       default:
-        buscarControl = "0";
+        LX_valor = "0";
         break;
       } // end of SWITCH
      }
-     else { buscarControl = "0";}
+     else { LX_valor = "0";}
      if (TATR.Equals("S"))
       {
-       LX_registro = LX_registro + "¯" + buscarControl.Replace(",","¶") + "¯,";  
+       LX_registro = LX_registro + "¯" + LX_valor.Replace(",","¶") + "¯,";  
       }
      else
       {
-      LX_registro = LX_registro + buscarControl.Replace(",","¶") + ","; 
+      LX_registro = LX_registro + LX_valor.Replace(",","¶") + ","; 
       } 
   }// prp B1_LeeTags
  //********************
